@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using GoogleMobileAds.Api;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using Heyzap;

@@ -1,0 +1,7 @@
+public static class Evravex_Ads
+{
+	public static void RemoveBanner ()
+	{
+		admob.Admob.Instance ().removeBanner ("defaultBanner");
+	}
+}
