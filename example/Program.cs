@@ -18,7 +18,7 @@ public static class Program
 	{
 		Engine.scenes = new Action[] { Menu, Game };
 		SceneManager.LoadScene (0);
-		Engine.Play (0);
+		Engine.Play (.02f);
 	}
 	public static string Do (string line)
 	{
@@ -75,6 +75,7 @@ public static class Program
 		t.AddComponent<RCC_CarControllerV3> ().enabled = false;
 		t.AddComponent<TPS_Player_Drive> ().enter_button = Off ("enter_button");
 		t.AddComponent<Level_Failed> ();
+		t.AddComponent<Level_Complete> ();
 		t.transform.children.Add (Off ("tractor_camera").transform);
 		lm.tps = new GameObject ("tps", "Player");
 		new GameObject ("camera").AddComponent<Lock_Cam> ().player = lm.tps.transform;

@@ -10,7 +10,6 @@ namespace UnityEngine
 	public class Component
 	{
 		public GameObject gameObject;
-		public Transform transform => gameObject.transform;
 		public T GetComponent<T> () => gameObject.GetComponent<T> ();
 	}
 	public class Behaviour : Component
@@ -103,8 +102,15 @@ namespace UnityEngine
 		}
 		public static void Play (float seconds)
 		{
-			for (int frames = (int)MathF.Round (seconds / .02f); ; frames--)
+			for (int frames = (int)MathF.Round (seconds / .02f); frames > 0; frames--)
 			{
+				Live.Where (b => b.started).ToList ().ForEach (b => Call (b, "Update"));
+				Time.time += .02f * Time.timeScale;
+				foreach (var c in calls.Where (c => c.due <= Time.time + 1e-3f).ToList ())
+				{
+					calls.Remove (c);
+					Call (c.behaviour, c.method);
+				}
 				if (next >= 0)
 				{
 					objects.Clear ();
@@ -116,15 +122,6 @@ namespace UnityEngine
 				var born = Live.Where (b => !b.started).ToList ();
 				born.ForEach (b => Call (b, "Awake"));
 				born.ForEach (b => { b.started = true; Call (b, "Start"); });
-				if (frames == 0)
-					return;
-				Live.Where (b => b.started).ToList ().ForEach (b => Call (b, "Update"));
-				Time.time += .02f * Time.timeScale;
-				foreach (var c in calls.Where (c => c.due <= Time.time + 1e-3f).ToList ())
-				{
-					calls.Remove (c);
-					Call (c.behaviour, c.method);
-				}
 			}
 		}
 	}

@@ -114,4 +114,16 @@ public class GameTests
 		Play ("wait 0.5");
 		Assert.False (camera.GetComponent<Lock_Cam> ().enabled);
 	}
+
+	[Fact]
+	public void Finishing_a_level_unlocks_the_next_and_Next_opens_the_level_panel ()
+	{
+		Play ("Levels 1", "wait 4", "OnCollisionEnter Finish", "Next", "wait 1");
+		Assert.Equal (2, PlayerPrefs.GetInt ("Unlocking"));
+		Assert.NotNull (Find ("levelpanel"));
+		Assert.Null (Find ("menupanel"));
+		Assert.True (Find ("level1").GetComponent<UnityEngine.UI.Button> ().interactable);
+		Assert.True (Find ("level1").GetComponent<Animator> ().enabled);
+		Assert.False (Find ("level2").GetComponent<UnityEngine.UI.Button> ().interactable);
+	}
 }
