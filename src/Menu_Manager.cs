@@ -21,7 +21,7 @@ public class Menu_Manager : MonoBehaviour {
 		}
 	}
 	void Update () {
-		Unocking_Levels ();
+		Unlocking_Levels ();
 	}
 	public void Levels(int n)
 	{
@@ -38,7 +38,7 @@ public class Menu_Manager : MonoBehaviour {
 	{
 		Application.OpenURL ("https://privacy.example/privacy-policy/");
 	}
-	void Unocking_Levels()
+	void Unlocking_Levels()
 	{
 		for (int a = PlayerPrefs.GetInt ("Unlocking"); a >= 1; a--) 
 		{
