@@ -28,7 +28,7 @@ public class Game_Manager : MonoBehaviour {
 		{
 			failed_panel.SetActive (true);
 			Time.timeScale = 0.01f;
-			Complete_Banners ();
+			Failed_Banners ();
 			failed = false;
 		}
 		else if (complete) 
@@ -36,7 +36,7 @@ public class Game_Manager : MonoBehaviour {
 			complete_panel.SetActive (true);
 			Time.timeScale = 0.01f;
 			Unlocking ();
-			Failed_Banners ();
+			Complete_Banners ();
 			complete = false;
 		}
 	}
@@ -71,7 +71,7 @@ public class Game_Manager : MonoBehaviour {
 	{
 		PlayerPrefs.SetInt ("Unlocking", Mathf.Max (PlayerPrefs.GetInt ("Unlocking"), Level_Manager.level+1));
 	}
-	void Complete_Banners()
+	void Failed_Banners()
 	{
 		
 		if (Advertisement.IsReady ()) 
@@ -95,7 +95,7 @@ public class Game_Manager : MonoBehaviour {
 		admob.Admob.Instance ().initAdmob ("YOUR_ADMOB_BANNER_ID", "YOUR_ADMOB_INTERSTITIAL_ID");
 		admob.Admob.Instance().showBannerRelative(admob.AdSize.SmartBanner, admob.AdPosition.TOP_LEFT, 0,"defaultBanner");
 	}
-	void Failed_Banners()
+	void Complete_Banners()
 	{
 		if (HZInterstitialAd.IsAvailable ()) 
 		{
